@@ -1,0 +1,8 @@
+namespace LanderGameWPF;
+
+/// <summary>
+/// App.xaml の相互作用ロジック
+/// </summary>
+public partial class App
+{
+}
