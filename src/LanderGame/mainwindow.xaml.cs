@@ -202,8 +202,8 @@ namespace LanderGame
 
         private void PrivacyPolicyButton_Click(object sender, RoutedEventArgs e)
         {
-            var settingsWindow = new PrivacyPolicyWindow();
-            settingsWindow.ShowDialog();
+            var privacyPolicyWindow = new PrivacyPolicyWindow();
+            privacyPolicyWindow.ShowDialog();
         }
         /// <summary>
         /// Saving on close is what lets the constructor restore Left and Top on the next start.
