@@ -91,10 +91,8 @@ namespace LanderGame
             Canvas.SetTop(ShipImage, shipY + offsetY);
 
             // Fire画像の位置もShipに合わせる
-            Canvas.SetLeft(FireImage, 140 + 45); // Fireはちょっと右に
-            // The literal 110 matches fireOffsetY, which the tick uses. Keep the two equal or the
-            // flame jumps on the first tick.
-            Canvas.SetTop(FireImage, shipY + offsetY + 110); // Fireは下から
+            Canvas.SetLeft(FireImage, 140 + fireOffsetX); // Fireはちょっと右に
+            Canvas.SetTop(FireImage, shipY + offsetY + fireOffsetY); // Fireは下から
 
             timer.Start();
         }
