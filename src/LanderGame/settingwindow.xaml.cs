@@ -46,9 +46,6 @@ namespace LanderGame
                 ThemeComboBox.Foreground = new SolidColorBrush(Colors.LightGray);
             }
 
-            // 保存されたテーマの値を取得してコンボボックスの初期値にセットする
-            var savedTheme = Properties.Settings.Default.Theme;
-
             // コンボボックスのアイテムリストは変更しない
             if (Properties.Settings.Default.Theme == "0")
             {
