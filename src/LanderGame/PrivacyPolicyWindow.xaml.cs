@@ -20,18 +20,18 @@ namespace LanderGame
             if (Properties.Settings.Default.Theme == "0")
             {
                 // ライトモード
-                PrivacryPolicyAppWindow.Background = new SolidColorBrush(Colors.White);
+                PrivacyPolicyAppWindow.Background = new SolidColorBrush(Colors.White);
                 // The window and the text block both get explicit brushes, so the block's
                 // background matches the window in either theme.
-                PrivacryPolicyAppWindow.Foreground = new SolidColorBrush(Colors.Black);
+                PrivacyPolicyAppWindow.Foreground = new SolidColorBrush(Colors.Black);
                 textDescription.Background = new SolidColorBrush(Colors.White);
                 textDescription.Foreground = new SolidColorBrush(Colors.Black);
             }
             else
             {
                 // ダークモード
-                PrivacryPolicyAppWindow.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#1E1E1E")); // 任意のRGBカラー
-                PrivacryPolicyAppWindow.Foreground = new SolidColorBrush(Colors.LightGray);
+                PrivacyPolicyAppWindow.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#1E1E1E")); // 任意のRGBカラー
+                PrivacyPolicyAppWindow.Foreground = new SolidColorBrush(Colors.LightGray);
                 textDescription.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#1E1E1E"));
                 textDescription.Foreground = new SolidColorBrush(Colors.LightGray);
             }
